@@ -79,7 +79,7 @@ namespace SwipeTabbedPageSample
 
         private void InitializeComponent()
         {
-            Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(MainPage));
+            this.LoadFromXaml(typeof(MainPage));
             Page1 = this.FindByName<CarouselPage>("Page1");
             Page2 = this.FindByName<CarouselPage>("Page2");
             Page3 = this.FindByName<CarouselPage>("Page3");

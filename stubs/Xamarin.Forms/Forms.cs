@@ -78,7 +78,7 @@ namespace Xamarin.Forms.Xaml
 {
     public static class Extensions
     {
-        public static void LoadFromXaml(Page view, Type callingType)
+        public static void LoadFromXaml(this Page view, Type callingType)
         {
             Load(view, view, XElement.Load(callingType.Assembly.GetManifestResourceStream(callingType.FullName + ".xaml")));
         }
